@@ -96,11 +96,11 @@ namespace QRCode
             try 
             {
                 if (ext.Equals("bmp"))
-                    img.Save(directory + "\\" + filename + "." + ext, System.Drawing.Imaging.ImageFormat.Bmp);
+                    img.Save(Path.Combine(directory, filename + "." + ext), System.Drawing.Imaging.ImageFormat.Bmp);
                 if (ext.Equals("jpg"))
-                    img.Save(directory + "\\" + filename + "." + ext, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    img.Save(Path.Combine(directory, filename + "." + ext), System.Drawing.Imaging.ImageFormat.Jpeg);
                 if (ext.Equals("png"))
-                    img.Save(directory + "\\" + filename + "." + ext, System.Drawing.Imaging.ImageFormat.Png);
+                    img.Save(Path.Combine(directory, filename + "." + ext), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {
