@@ -20,6 +20,8 @@ check "other action" "$(mono $exe -qq "$tmp" qr png hola | tail -1)" "$usage"
 check "missing folder" "$(mono $exe -qr "$tmp/none" qr png hola)" "La ruta especificada no existe, favor de verificar."
 check "other type" "$(mono $exe -qr "$tmp" qr gif hola)" "El formato de imagen es incorrecto, verificar que se sea cualquiera de estos (jpg|bmp|png)."
 check "empty text" "$(mono $exe -qr "$tmp" qr png "" | sed -n 1p)" "Favor de incluir texto para convertir en código QR."
+mono $exe -qr "$tmp" qr png "$(head -c 123 /dev/zero | tr '\0' a)" >/dev/null 2>&1
+check "text too long for version 7" "$?" 0
 check "no file written" "$(ls -A "$tmp")" ""
 
 rm -rf "$tmp"

@@ -91,10 +91,10 @@ namespace QRCode
             encoder.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
 
             data = texto;
-            img = encoder.Encode(data);
 
             try 
             {
+                img = encoder.Encode(data);
                 if (ext.Equals("bmp"))
                     img.Save(Path.Combine(directory, filename + "." + ext), System.Drawing.Imaging.ImageFormat.Bmp);
                 if (ext.Equals("jpg"))
