@@ -42,7 +42,7 @@ namespace QRCode
                         error = true;
                     }
                     else
-                        gerearCodigoQR(directory, filename, ext, texto);
+                        generarCodigoQR(directory, filename, ext, texto);
             }
 
             if (error)
@@ -56,7 +56,7 @@ namespace QRCode
         }
 
 
-        private static void gerearCodigoQR(string directory, string filename, string ext, string texto)
+        private static void generarCodigoQR(string directory, string filename, string ext, string texto)
         {
 
             if (texto.Trim() == string.Empty)
