@@ -68,8 +68,7 @@ namespace QRCode
 
             try
             {
-                int scale = 4;
-                encoder.QRCodeScale = scale;
+                encoder.QRCodeScale = 4;
             }
             catch (Exception ex)
             {
@@ -79,8 +78,7 @@ namespace QRCode
             }
             try
             {
-                int version = 7;
-                encoder.QRCodeVersion = version;
+                encoder.QRCodeVersion = 7;
             }
             catch (Exception ex)
             {
