@@ -64,7 +64,6 @@ namespace QRCode
             QRCodeEncoder encoder = new QRCodeEncoder();
             encoder.QRCodeEncodeMode = QRCodeEncoder.ENCODE_MODE.BYTE;
             Image img;
-            String data;
 
             try
             {
@@ -88,11 +87,9 @@ namespace QRCode
             }
             encoder.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
 
-            data = texto;
-
             try 
             {
-                img = encoder.Encode(data);
+                img = encoder.Encode(texto);
                 if (ext.Equals("bmp"))
                     img.Save(Path.Combine(directory, filename + "." + ext), System.Drawing.Imaging.ImageFormat.Bmp);
                 if (ext.Equals("jpg"))
